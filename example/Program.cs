@@ -73,11 +73,7 @@ public static class Program
         WriteLine("Player at " + CharParameters.inst.transform.position);
         WriteLine("Quest started: " + Stock());
         WriteLine($"Enemies {quest.enames}, attacking the player {spawned[0].GetComponent<AICharacter>().target == CharParameters.inst.transform}");
-        foreach (CharLife enemy in spawned)
-        {
-            KillEnemy(enemy);
-            WriteLine("Enemies " + quest.enames);
-        }
+        spawned.ForEach(KillEnemy);
         WriteLine($"Quest ended {quest == null}: {Stock()}");
         spawned.Clear();
         BaseQuest second = CharQuest();

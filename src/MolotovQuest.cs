@@ -10,6 +10,7 @@ public class MolotovQuest : MonoBehaviour
     int knife;
     int rpg;
     int shotg;
+    int molotov;
     // Start is called before the first frame update
     void Start()
     {
@@ -18,6 +19,7 @@ public class MolotovQuest : MonoBehaviour
         knife = CharParameters.inst.InventarKnife;
         rpg = CharParameters.inst.InventarRPG;
         shotg = CharParameters.inst.InventarShotgun;
+        molotov = CharParameters.inst.InventarMolotov;
         CharParameters.inst.InventarAk47 = 0;
         CharParameters.inst.InventarDEgal = 0;
         CharParameters.inst.InventarKnife = 0;
@@ -38,5 +40,6 @@ public class MolotovQuest : MonoBehaviour
         CharParameters.inst.InventarKnife = knife;
         CharParameters.inst.InventarRPG = rpg;
         CharParameters.inst.InventarShotgun = shotg;
+        CharParameters.inst.InventarMolotov = molotov;
     }
 }

@@ -19,7 +19,7 @@ public class killChar : MonoBehaviour
         // Ensures the quest counter is decremented once per character.
         if (!killed)
         {
-            if (cl == null || (cl.CurrentHealth <= 0 && FindObjectOfType<BaseQuest>()))
+            if ((cl == null || cl.CurrentHealth <= 0) && FindObjectOfType<BaseQuest>())
             {
                 FindObjectOfType<BaseQuest>().enames--;
                 if (FindObjectOfType<BaseQuest>().enames <= 0)

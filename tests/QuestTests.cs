@@ -54,7 +54,7 @@ public class QuestTests
         Assert.Equal("AK-47 0, pistol 0, knife 0, RPG 0, shotgun 0, firebombs 10000, held 5", Program.Stock());
         quest.Completed(true);
         Engine.Frame(1f);
-        Assert.Equal("AK-47 90, pistol 21, knife 1, RPG 3, shotgun 12, firebombs 10000, held 5", Program.Stock());
+        Assert.Equal("AK-47 90, pistol 21, knife 1, RPG 3, shotgun 12, firebombs 0, held 5", Program.Stock());
     }
 
     [Fact]
@@ -68,5 +68,7 @@ public class QuestTests
         Engine.Frame(1f);
         Assert.Equal(0, quest.enames);
         Assert.True(quest == null);
+        new GameObject().AddComponent<killChar>();
+        Engine.Frame(1f);
     }
 }
